@@ -11,6 +11,15 @@ const password = process.argv[4] || 'secret';
 const messages = new Map();
 let lastId = 0;
 
+// Schedule and validity stay as the client typed them, not turned into dates.
+for (const command of Object.values(smpp.commands)) {
+	for (const param of Object.values(command.params || {})) {
+		if (param.filter === smpp.filters.time) {
+			delete param.filter;
+		}
+	}
+}
+
 // One line for a PDU: its command, its status and each mandatory field, the text decoded for
 // its data_coding where the smpp package knows that coding, else shown in hex.
 function line(pdu) {
