@@ -45,13 +45,13 @@ namespace SMPPClient
 			// 
 			this.labelDescription.Location = new System.Drawing.Point(12, 34);
 			this.labelDescription.Name = "labelDescription";
-			this.labelDescription.Size = new System.Drawing.Size(236, 30);
+			this.labelDescription.Size = new System.Drawing.Size(236, 44);
 			this.labelDescription.Text = "A simple SMPP 3.4 client: binds to an SMSC, sends, queries and cancels short messages.";
 			// 
 			// buttonOK
 			// 
 			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.buttonOK.Location = new System.Drawing.Point(92, 72);
+			this.buttonOK.Location = new System.Drawing.Point(92, 86);
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.Size = new System.Drawing.Size(75, 23);
 			this.buttonOK.TabIndex = 0;
@@ -60,7 +60,7 @@ namespace SMPPClient
 			// AboutDialog
 			// 
 			this.AcceptButton = this.buttonOK;
-			this.ClientSize = new System.Drawing.Size(260, 107);
+			this.ClientSize = new System.Drawing.Size(260, 121);
 			this.Controls.Add(this.labelName);
 			this.Controls.Add(this.labelDescription);
 			this.Controls.Add(this.buttonOK);

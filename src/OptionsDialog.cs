@@ -60,6 +60,7 @@ namespace SMPPClient
 			// 
 			// labelServiceType
 			// 
+			this.labelServiceType.AutoSize = true;
 			this.labelServiceType.Location = new System.Drawing.Point(12, 15);
 			this.labelServiceType.Name = "labelServiceType";
 			this.labelServiceType.Size = new System.Drawing.Size(120, 13);
@@ -67,6 +68,7 @@ namespace SMPPClient
 			// 
 			// labelESM
 			// 
+			this.labelESM.AutoSize = true;
 			this.labelESM.Location = new System.Drawing.Point(12, 41);
 			this.labelESM.Name = "labelESM";
 			this.labelESM.Size = new System.Drawing.Size(120, 13);
@@ -74,6 +76,7 @@ namespace SMPPClient
 			// 
 			// labelDCS
 			// 
+			this.labelDCS.AutoSize = true;
 			this.labelDCS.Location = new System.Drawing.Point(12, 67);
 			this.labelDCS.Name = "labelDCS";
 			this.labelDCS.Size = new System.Drawing.Size(120, 13);
@@ -81,6 +84,7 @@ namespace SMPPClient
 			// 
 			// labelPriority
 			// 
+			this.labelPriority.AutoSize = true;
 			this.labelPriority.Location = new System.Drawing.Point(12, 93);
 			this.labelPriority.Name = "labelPriority";
 			this.labelPriority.Size = new System.Drawing.Size(120, 13);
@@ -88,6 +92,7 @@ namespace SMPPClient
 			// 
 			// labelEnquireLinkInterval
 			// 
+			this.labelEnquireLinkInterval.AutoSize = true;
 			this.labelEnquireLinkInterval.Location = new System.Drawing.Point(12, 119);
 			this.labelEnquireLinkInterval.Name = "labelEnquireLinkInterval";
 			this.labelEnquireLinkInterval.Size = new System.Drawing.Size(120, 13);
