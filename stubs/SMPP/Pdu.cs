@@ -108,6 +108,16 @@ namespace SMPP.Packet
 		}
 
 		/// <summary>
+		/// Writes an address as SMPP 3.4 lays it out: its TON, its NPI, then the C-octet string
+		/// </summary>
+		protected static void WriteAddress(System.IO.MemoryStream body, TonType ton, NpiType npi, string address)
+		{
+			body.WriteByte((byte)ton);
+			body.WriteByte((byte)npi);
+			WriteCString(body, address);
+		}
+
+		/// <summary>
 		/// Writes a C-octet string: its ASCII bytes and a closing NUL; null writes the NUL alone
 		/// </summary>
 		protected static void WriteCString(System.IO.MemoryStream body, string value)

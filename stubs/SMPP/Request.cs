@@ -72,12 +72,8 @@ namespace SMPP.Packet.Request
 		protected override void WriteBody(System.IO.MemoryStream body)
 		{
 			WriteCString(body, null);
-			body.WriteByte((byte)SourceAddressTon);
-			body.WriteByte((byte)SourceAddressNpi);
-			WriteCString(body, SourceAddress);
-			body.WriteByte((byte)DestinationAddressTon);
-			body.WriteByte((byte)DestinationAddressNpi);
-			WriteCString(body, DestinationAddress);
+			WriteAddress(body, SourceAddressTon, SourceAddressNpi, SourceAddress);
+			WriteAddress(body, DestinationAddressTon, DestinationAddressNpi, DestinationAddress);
 			body.Write(new byte[3], 0, 3);
 			WriteCString(body, ScheduleDeliveryTime);
 			WriteCString(body, ValidityPeriod);
@@ -107,9 +103,7 @@ namespace SMPP.Packet.Request
 		protected override void WriteBody(System.IO.MemoryStream body)
 		{
 			WriteCString(body, MessageId);
-			body.WriteByte((byte)SourceAddressTon);
-			body.WriteByte((byte)SourceAddressNpi);
-			WriteCString(body, SourceAddress);
+			WriteAddress(body, SourceAddressTon, SourceAddressNpi, SourceAddress);
 		}
 	}
 
