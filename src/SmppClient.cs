@@ -100,9 +100,9 @@ namespace SMPPClient
 			com = new SMPP.SMPPCommunicator();
 			config = new Configuration();
 			configPath =  Application.ExecutablePath;
-			// Replace swaps every "exe" in the path, so "C:\Tools\SmppClient.exe" becomes
+			// The settings sit beside the program, so "C:\Tools\SmppClient.exe" reads
 			// "C:\Tools\SmppClient.config".
-			configPath = configPath.Replace("exe","config");
+			configPath = System.IO.Path.ChangeExtension(configPath,"config");
 			// The deserialized settings replace the Configuration created just above, and every
 			// box filled below reads from them.
 			config = Configuration.Deserialize(configPath);
@@ -771,10 +771,9 @@ namespace SMPPClient
 		{
 			
 			com.Host =  textBoxHost.Text;
-			// The port is held as uint in config but goes through short here, so a value above
-			// 32767 throws OverflowException and non-digits throw FormatException, both before
-			// Bind is reached.
-			com.Port = short.Parse(textBoxPort.Text);
+			// The port is held as uint in config and goes through ushort here, so any port up to
+			// 65535 binds; an empty box or non-digits throw FormatException before Bind is reached.
+			com.Port = ushort.Parse(textBoxPort.Text);
 			com.SystemId = textBoxSystemId.Text;
 			com.Password =textBoxPassword.Text;
 			
@@ -1127,8 +1126,8 @@ namespace SMPPClient
 			if(DialogResult.OK == about.ShowDialog())
 			{
 				about.Close();
-				about.Dispose();
 			} 
+			about.Dispose();
 		}
 
 		private void optionsToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -1205,8 +1204,9 @@ namespace SMPPClient
 				if(DialogResult.OK == error.ShowDialog())
 				{
 					error.Close();
-					error.Dispose();
 				}
+				error.Dispose();
+				return;
 			}
 			com.SendPdu(smppCancelSm);
 			
@@ -1227,8 +1227,9 @@ namespace SMPPClient
 				if(DialogResult.OK == error.ShowDialog())
 				{
 					error.Close();
-					error.Dispose();
 				}
+				error.Dispose();
+				return;
 			}
 
 			// The query takes its source from the same boxes as send, so it names the sender of a

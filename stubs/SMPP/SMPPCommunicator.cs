@@ -23,7 +23,7 @@ namespace SMPP
 		public event SubmitSmRespEventHandler OnSubmitSmResp;
 
 		public string Host { get; set; }
-		public short Port { get; set; }
+		public ushort Port { get; set; }
 		public string SystemId { get; set; }
 		public string Password { get; set; }
 		public SMPP.Packet.Request.SmppBind.BindingType BindType { get; set; }
