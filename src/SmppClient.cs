@@ -75,7 +75,7 @@ namespace SMPPClient
 		private System.Windows.Forms.TextBox textBoxScheduleDelivery;
 		private System.Windows.Forms.CheckBox checkBoxReplaceIfPresent;
 		private System.Windows.Forms.CheckBox checkBoxRegisterDelivery;
-		private System.Windows.Forms.Label labelS;
+		private System.Windows.Forms.Label labelScheduleDelivery;
 		private System.Windows.Forms.ErrorProvider errorProvider;
 		private System.Windows.Forms.ToolStripMenuItem saveConfigurationToolStripMenuItem;
 
@@ -212,7 +212,7 @@ namespace SMPPClient
 			this.textBoxScheduleDelivery = new System.Windows.Forms.TextBox();
 			this.checkBoxReplaceIfPresent = new System.Windows.Forms.CheckBox();
 			this.checkBoxRegisterDelivery = new System.Windows.Forms.CheckBox();
-			this.labelS = new System.Windows.Forms.Label();
+			this.labelScheduleDelivery = new System.Windows.Forms.Label();
 			this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
 			this.menuStripSmppClient.SuspendLayout();
 			this.statusStrip.SuspendLayout();
@@ -643,15 +643,15 @@ namespace SMPPClient
 			this.checkBoxRegisterDelivery.Text = "RegisterDelivery";
 			this.checkBoxRegisterDelivery.UseVisualStyleBackColor = true;
 			// 
-			// labelS
+			// labelScheduleDelivery
 			// 
-			this.labelS.AutoSize = true;
-			this.labelS.ForeColor = System.Drawing.Color.White;
-			this.labelS.Location = new System.Drawing.Point(2, 433);
-			this.labelS.Name = "labelS";
-			this.labelS.Size = new System.Drawing.Size(93, 13);
-			this.labelS.TabIndex = 38;
-			this.labelS.Text = "Schedule Delivery";
+			this.labelScheduleDelivery.AutoSize = true;
+			this.labelScheduleDelivery.ForeColor = System.Drawing.Color.White;
+			this.labelScheduleDelivery.Location = new System.Drawing.Point(2, 433);
+			this.labelScheduleDelivery.Name = "labelScheduleDelivery";
+			this.labelScheduleDelivery.Size = new System.Drawing.Size(93, 13);
+			this.labelScheduleDelivery.TabIndex = 38;
+			this.labelScheduleDelivery.Text = "Schedule Delivery";
 			// 
 			// errorProvider
 			// 
@@ -663,7 +663,7 @@ namespace SMPPClient
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.Black;
 			this.ClientSize = new System.Drawing.Size(455, 588);
-			this.Controls.Add(this.labelS);
+			this.Controls.Add(this.labelScheduleDelivery);
 			this.Controls.Add(this.checkBoxRegisterDelivery);
 			this.Controls.Add(this.checkBoxReplaceIfPresent);
 			this.Controls.Add(this.textBoxScheduleDelivery);
