@@ -723,20 +723,18 @@ namespace SMPPClient
 		private void com_OnBindResp( object sender, SMPP.EventObject.BindRespEventArgs args)
 		{
 
-			 // Only status 0 changes the label; a non-zero bind status leaves the previous text in
-			 // place.
-			 uint mstatus = args.ResponsePdu.CommandStatus ;
-			if(mstatus == 0x00000000 )
+			// Only status 0 changes the label; a non-zero bind status leaves the previous text in
+			// place.
+			if(args.ResponsePdu.CommandStatus == 0x00000000 )
 			{
 				this.toolStripStatusLabel1.Text ="Connected"; 
 			}
 		}
 		private void com_OnUnbindResp( object sender, SMPP.EventObject.UnbindRespEventArgs args)
 		{
-			 // As with bind, only status 0 sets "Disconnected"; any other status leaves the label
-			 // unchanged.
-			 uint mstatus = args.ResponsePdu.CommandStatus;
-			if(mstatus ==0x00000000 )
+			// As with bind, only status 0 sets "Disconnected"; any other status leaves the label
+			// unchanged.
+			if(args.ResponsePdu.CommandStatus ==0x00000000 )
 			{
 				this.toolStripStatusLabel1.Text ="Disconnected";
 			}
@@ -1091,9 +1089,7 @@ namespace SMPPClient
 						submitSm.DataCoding = SMPP.Packet.Pdu.DataCodingType.UCS2;
 						// UCS2 needs big-endian UTF-16, two bytes per character: "Hi" becomes 00
 						// 48 00 69.
-						System.Text.Encoding encoder = System.Text.Encoding.BigEndianUnicode;
-						byte[] encodedBytes = encoder.GetBytes(this.textBoxMessage.Text);
-						submitSm.ShortMessage = encodedBytes; 
+						submitSm.ShortMessage = System.Text.Encoding.BigEndianUnicode.GetBytes(this.textBoxMessage.Text);
 						break;
 					}
 				case 9:
