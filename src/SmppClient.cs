@@ -98,13 +98,11 @@ namespace SMPPClient
 			//
 			InitializeComponent();
 			com = new SMPP.SMPPCommunicator();
-			config = new Configuration();
 			configPath =  Application.ExecutablePath;
 			// The settings sit beside the program, so "C:\Tools\SmppClient.exe" reads
 			// "C:\Tools\SmppClient.config".
 			configPath = System.IO.Path.ChangeExtension(configPath,"config");
-			// The deserialized settings replace the Configuration created just above, and every
-			// box filled below reads from them.
+			// Every box filled below reads from the deserialized settings.
 			config = Configuration.Deserialize(configPath);
 
 			// The response handlers are attached before any button can start a bind, so no bind or
@@ -741,7 +739,6 @@ namespace SMPPClient
 		}
 		private void com_OnSubmitSmResp( object sender, SMPP.EventObject.SubmitSmRespEventArgs args)
 		{
-			string messageId = args.ResponsePdu.SequenceNumber.ToString();
 
 		}
 
